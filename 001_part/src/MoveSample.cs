@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MoveSample : MonoBehaviour
+{
+
+	void Start ()
+	{
+		//Move Demo
+		iTween.MoveBy(gameObject, iTween.Hash("x", 2, "easeType", "easeInOutExpo", "loopType", "pingPong", "delay", .1));
+	}
+}
