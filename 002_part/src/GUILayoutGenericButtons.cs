@@ -192,7 +192,7 @@ public class GUILayoutGenericButtons : MonoBehaviour
 		}
 
 		HTL = GameObject.Find("SLR_HTL_P");
-		scenarioStatus = status.GetComponentsInChildren<Renderer>();	
+		scenarioStatus = HTL.GetComponentsInChildren<Renderer>();	
 		foreach (Renderer r in scenarioStatus) 
 		{	
 			r.enabled = false;
