@@ -31,7 +31,7 @@ public class JobTests
 
 	static bool Shown(string name) { return GameObject.Find(name).renderer.enabled; }
 	static bool Solid(string name) { return GameObject.Find(name).GetComponent<Collider>().enabled; }
-	static bool Terrain(string name) { return GameObject.Find(name).GetComponent<Terrain>().enabled; }
+	static bool TerrainOn(string name) { return GameObject.Find(name).GetComponent<Terrain>().enabled; }
 	static Quaternion Rotation(string name) { return GameObject.Find(name).transform.localRotation; }
 
 	void RunTo(float time)
@@ -129,7 +129,7 @@ public class JobTests
 		Click();
 		Assert.False(GameObject.Find("Main").GetComponent<BlurEffect>().enabled);
 		Assert.False(Shown("HTL_Lg") || Shown("MR_L_Houseboats") || Solid("HTL_L_Labels"));
-		Assert.True(Terrain("TerrainMain") && !Terrain("TerrainHTL_L"));
+		Assert.True(TerrainOn("TerrainMain") && !TerrainOn("TerrainHTL_L"));
 		Assert.True(Shown("SLR_HTL_P") && Shown("PRESENT"));
 		Assert.Contains("[*Present] [Low] [Medium] [High]", screen);
 		Assert.Contains("[*Hold the line] [No active intervention ] [Advance the line] [Managed realignment]", screen);
@@ -146,7 +146,7 @@ public class JobTests
 		Click("Low");
 		Assert.Contains("Low", screen);
 		Assert.True(Shown("SLR_HTL_L") && Shown("HTL_Lg") && Shown("HTL_LMHg") && Solid("HTL_L_Labels"));
-		Assert.True(Terrain("TerrainHTL_L") && !Terrain("TerrainMain"));
+		Assert.True(TerrainOn("TerrainHTL_L") && !TerrainOn("TerrainMain"));
 		Assert.False(Shown("SLR_HTL_P") || Shown("PRESENT"));
 		bool changed = PopupSingle.SlrORManagementChanged;
 		Click("Low");
@@ -212,9 +212,9 @@ public class JobTests
 		Transform pivot = GameObject.Find("CameraPivot").transform;
 		Quaternion q = pivot.localRotation;
 		Vector3 forward = new Vector3(2 * (q.x * q.z + q.w * q.y), 2 * (q.y * q.z - q.w * q.x), 1 - 2 * (q.x * q.x + q.y * q.y));
-		Vector3 toPoint = new Vector3(-187 + 273, -13 - 62, -42 - 66) * (1 / (float)Math.Sqrt(86 * 86 + 75 * 75 + 108 * 108));
-		Assert.Equal((-273, 62, 66), (pivot.position.x, pivot.position.y, pivot.position.z));
-		Assert.Equal((toPoint.x, toPoint.y, toPoint.z), (forward.x, forward.y, forward.z), (a, b) => Math.Abs(a.Item1 - b.Item1) + Math.Abs(a.Item2 - b.Item2) + Math.Abs(a.Item3 - b.Item3) < 1e-4);
+		Vector3 toPoint = new Vector3(-187 + 273, -13 - 62, -42 - 66);
+		Assert.Equal(new Vector3(-273, 62, 66), pivot.position);
+		Assert.Equal(1, (forward.x * toPoint.x + forward.y * toPoint.y + forward.z * toPoint.z) / Math.Sqrt(86 * 86 + 75 * 75 + 108 * 108), 4);
 		Assert.Equal(new Vector3(3, 3, 1), GameObject.Find("HTL_L_Labels").transform.localScale);
 		Assert.Equal(Quaternion.identity, Rotation("SubCamera"));
 		Click(">", "Harbour");

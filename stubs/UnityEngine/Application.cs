@@ -69,7 +69,7 @@ namespace UnityEngine
 	// The engine's part: loads the levels and runs the frames, sending the scripts' messages.
 	public static class Player
 	{
-		public static List<(string name, Action build)> levels;
+		internal static List<(string name, Action build)> levels;
 		public static readonly List<GameObject> objects = new List<GameObject>();
 		public static int frameCount;
 		public static bool quit;

@@ -10,19 +10,15 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
+		// a game object, with its components and children
 		public static void Destroy(Object obj)
 		{
-			GameObject gameObject = obj as GameObject;
-			if (gameObject != null)
-			{
-				foreach (Transform child in gameObject.transform.children.ToList())
-					Destroy(child.gameObject);
-				Player.objects.Remove(gameObject);
-				gameObject.components.ForEach(c => c.destroyed = true);
-			}
-			else
-				((Component)obj).gameObject.components.Remove((Component)obj);
-			obj.destroyed = true;
+			GameObject gameObject = (GameObject)obj;
+			foreach (Transform child in gameObject.transform.children.ToList())
+				Destroy(child.gameObject);
+			Player.objects.Remove(gameObject);
+			gameObject.components.ForEach(c => c.destroyed = true);
+			gameObject.destroyed = true;
 		}
 
 		// false for null or destroyed, as in Unity
