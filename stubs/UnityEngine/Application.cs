@@ -128,7 +128,7 @@ namespace UnityEngine
 		// true once, for the control that the frame's click names
 		internal static bool Click(string text)
 		{
-			if (click == null || click != text.Trim())
+			if (click != text.Trim())
 				return false;
 			click = null;
 			return true;
