@@ -98,7 +98,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 
 		public T GetComponent<T>() where T : Component
