@@ -170,7 +170,7 @@ public class GUILayoutGenericButtons : MonoBehaviour
 		allLabels = GameObject.FindGameObjectsWithTag("label");
       	for (int i = 0; i < allLabels.Length; i++)
 		{
-			allLabels[i].gameObject.transform.localScale = new Vector3(newScale,newScale,1);
+			allLabels[i].transform.localScale = new Vector3(newScale,newScale,1);
 		}
   	}
 	
@@ -260,7 +260,7 @@ public class GUILayoutGenericButtons : MonoBehaviour
 		
       	for (int i = 0; i < allOtherTerrains.Length; i++)
 		{
-			allOtherTerrains[i].gameObject.GetComponent<Terrain>().enabled = false;
+			allOtherTerrains[i].GetComponent<Terrain>().enabled = false;
 		}
 		
   	} 
@@ -298,15 +298,15 @@ public class GUILayoutGenericButtons : MonoBehaviour
 	private void showMasterTerrain()
 	{
 		hideAllOtherTerrains();
-		TerrainMaster.gameObject.GetComponent<Terrain>().enabled = true;
+		TerrainMaster.GetComponent<Terrain>().enabled = true;
 	}
 	
 	
 	private void showTerrain(GameObject TerrainCurrent)
 	{
 		hideAllOtherTerrains();
-		TerrainCurrent.gameObject.GetComponent<Terrain>().enabled = true;
-		TerrainMaster.gameObject.GetComponent<Terrain>().enabled = false;
+		TerrainCurrent.GetComponent<Terrain>().enabled = true;
+		TerrainMaster.GetComponent<Terrain>().enabled = false;
 	}
 	
 	private void resetCamera(string newView)
@@ -348,7 +348,7 @@ public class GUILayoutGenericButtons : MonoBehaviour
 
 	void Start() 
 	{
-		BlurEffect blur = (this.gameObject.GetComponent<BlurEffect>());
+		BlurEffect blur = this.gameObject.GetComponent<BlurEffect>();
 		blur.enabled = false;
 
 		startPos = transform.position;
@@ -367,13 +367,13 @@ public class GUILayoutGenericButtons : MonoBehaviour
 		timeDelay -= Time.deltaTime;
 		
         TidePos = Vector3.Lerp(startPos, endPos, Mathf.PingPong((Time.time - startLerpAt)*currentSpeed, 1));
-		Tide.transform.position = (TidePos);
+		Tide.transform.position = TidePos;
 	}
 	
 	void blurAndFogOff()
 	   {			
-		BlurEffect blur4 = (this.GetComponent<BlurEffect>());
-		blur4.enabled = false;
+		BlurEffect blur = this.GetComponent<BlurEffect>();
+		blur.enabled = false;
 		RenderSettings.fog = defaultFog;
 		RenderSettings.fogColor = defaultFogColor;
 		RenderSettings.fogDensity =  defaultFogDensity;

@@ -42,7 +42,6 @@ namespace UnityEngine
 			Player.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
