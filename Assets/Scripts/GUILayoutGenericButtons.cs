@@ -33,7 +33,7 @@ public class GUILayoutGenericButtons : MonoBehaviour
 	private Vector3 TidePos;
 	public Vector3 startPos, endPos;
 	private float timeDelay,startLerpAt,currentSpeed;
-	private string[] toolbarIntTideStrings = new string[] { "On", "Off" };
+	private string[] toolbarStringsTide = new string[] { "On", "Off" };
 	private int toolbarIntTide;
 	
 	//camera adjust
@@ -1340,7 +1340,7 @@ public class GUILayoutGenericButtons : MonoBehaviour
                     }
 					GUILayout.Label("Tides",GUILayout.Width(40));
 					
-					toolbarIntTide = GUILayout.Toolbar (toolbarIntTide, toolbarIntTideStrings, GUILayout.Width(60));
+					toolbarIntTide = GUILayout.Toolbar (toolbarIntTide, toolbarStringsTide, GUILayout.Width(60));
         					
 					switch (toolbarIntTide)
 	                {
