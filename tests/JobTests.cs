@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of shared/JOBS.md, through the example's levels on the Unity stand-in.
+// What the scripts let their user do, through the example's levels on the Unity stand-in.
 public class JobTests
 {
 	const string Accept = "By using this product you accept the terms of the license.   ACCEPT & CONTINUE >>";
